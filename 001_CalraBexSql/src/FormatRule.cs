@@ -44,7 +44,12 @@ namespace CalraBex.Sql
         /// <summary>
         /// コンマの後ろで改行
         /// </summary>
-        After
+        After,
+
+        /// <summary>
+        /// コンマで改行しない
+        /// </summary>
+        None
     }
 
 }

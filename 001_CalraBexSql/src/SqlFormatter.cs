@@ -383,7 +383,7 @@ namespace CalraBex.Sql
                         //JOIN,JOIN系
                         if (keyword.Equals("LEFT OUTER JOIN") ||
                             keyword.Equals("LEFT JOIN") ||
-                            keyword.Equals("RIGHT OUTHER JOIN") ||
+                            keyword.Equals("RIGHT OUTER JOIN") ||
                             keyword.Equals("RIGHT JOIN") ||
                             keyword.Equals("INNER JOIN") ||
                             keyword.Equals("FULL OUTER JOIN") ||

@@ -35,11 +35,10 @@ namespace SQLEditor
             this.TabPageContextMenuStrip = this.contextMenuStrip1;
             this.dataGridView1.ContextMenuStrip = this.contextMenuStrip1;
             this.hasExcel = hasExcel;
-            // When no Excel is available, only the CSV item is hidden. The Excel item remains in
-            // the menu.
+            // When no Excel is available, the Excel item is hidden, as in ResultViewer.
             if (!hasExcel)
             {
-                cSV出力ToolStripMenuItem.Visible = false;
+                excel出力ToolStripMenuItem.Visible = false;
             }
         }
 

@@ -1,0 +1,72 @@
+namespace SQLEditor
+{
+	using System.Windows.Forms;
+	using WeifenLuo.WinFormsUI.Docking;
+
+	/// <summary>
+	/// データソースのテーブル一覧。行をダブルクリックするとそのテーブルの詳細（列一覧）を開く。
+	/// </summary>
+	public class TableList : DockContent
+	{
+		private string dsn;
+		private Logger logger;
+		private MainWindow mainWindow;
+		private DockPanel dockPanel;
+
+		private System.Windows.Forms.DataGridView dataGridView1;
+
+		public TableList(string dsn, Logger logger, MainWindow mainWindow, DockPanel dockPanel)
+		{
+			InitializeComponent();
+			this.dsn = dsn;
+			this.logger = logger;
+			this.mainWindow = mainWindow;
+			this.dockPanel = dockPanel;
+			DA da = new DA(dsn);
+			this.dataGridView1.DataSource = da.getTables();
+			if (da.msg != "")
+			{
+				logger.Write(da.msg);
+			}
+		}
+
+		void dataGridView1_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
+		{
+			if (e.RowIndex < 0)
+			{
+				return;
+			}
+			string tableName = this.dataGridView1["TABLE_NAME", e.RowIndex].Value.ToString();
+			TableDetail detail = new TableDetail(dsn, tableName, logger, mainWindow.HasExcel, mainWindow);
+			detail.Form_Title = tableName;
+			detail.Show(dockPanel, DockState.Document);
+		}
+
+		private void InitializeComponent()
+		{
+			this.dataGridView1 = new System.Windows.Forms.DataGridView();
+			((System.ComponentModel.ISupportInitialize)(this.dataGridView1)).BeginInit();
+			this.SuspendLayout();
+			// 
+			// dataGridView1
+			// 
+			this.dataGridView1.AllowUserToAddRows = false;
+			this.dataGridView1.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
+			this.dataGridView1.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.dataGridView1.Name = "dataGridView1";
+			this.dataGridView1.ReadOnly = true;
+			this.dataGridView1.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
+			this.dataGridView1.CellDoubleClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dataGridView1_CellDoubleClick);
+			// 
+			// TableList
+			// 
+			this.ClientSize = new System.Drawing.Size(600, 400);
+			this.Controls.Add(this.dataGridView1);
+			this.Font = new System.Drawing.Font("MS UI Gothic", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
+			this.Name = "TableList";
+			this.Text = "テーブル一覧";
+			((System.ComponentModel.ISupportInitialize)(this.dataGridView1)).EndInit();
+			this.ResumeLayout(false);
+		}
+	}
+}

@@ -76,6 +76,17 @@ namespace Sgry.Azuki.WinForms
             _document = new Document(this);
         }
 
+        /// <summary>
+        /// Mono's TextBox puts back the height last set by code when its handle is made, which
+        /// undoes the anchoring done before; the laid-out height is kept.
+        /// </summary>
+        protected override void OnHandleCreated(System.EventArgs e)
+        {
+            int height = Height;
+            base.OnHandleCreated(e);
+            Height = height;
+        }
+
         public Document Document
         {
             get { return _document; }

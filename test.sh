@@ -1,7 +1,7 @@
 #!/usr/bin/env bash
 # Builds everything and runs every test under Mono: starts a throwaway PostgreSQL on a loopback
 # port in a temporary folder and a virtual display (Xvfb), and stops both when done.
-set -eu
+set -eu -o pipefail
 cd "$(dirname "$0")"
 dotnet build SQLEditor.sln -nologo -v quiet
 
@@ -25,5 +25,7 @@ as_pg pg_ctl -D "$work/pg" -l "$work/pg/log" -w \
   -o "-p $PGPORT -k $work/pg -c listen_addresses=$PGHOST" start >/dev/null
 
 packages=$(dotnet nuget locals global-packages --list | sed 's/^global-packages: //')
-MONO_IOMAP=all xvfb-run -a mono "$packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" \
-  tests/bin/Debug/net48/Tests.dll -parallel none
+MONO_IOMAP=all timeout 1200 xvfb-run -a mono "$packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" \
+  tests/bin/Debug/net48/Tests.dll -parallel none | tee "$work/out"
+sed -n 's/.*Total: \([0-9]*\), Errors: \([0-9]*\), Failed: \([0-9]*\).*/\1 \2 \3/p' "$work/out" |
+  awk '{ print $1 - $2 - $3 " passed, " $2 + $3 " failed" }'

@@ -37,9 +37,8 @@ namespace Tests
 
         private Form1 Run(string sql)
         {
-            ws.Main.CreateNewDocument();
+            ws.Main.ShowDocContentToDocument(new Form1("q.sql", sql, "", ws.Main, Get<Logger>(ws.Main, "logger")));
             Form1 editor = ws.Editor(0);
-            Azuki(editor).Text = sql;
             Press(editor, Keys.Control | Keys.Return);
             return editor;
         }
@@ -90,18 +89,17 @@ namespace Tests
             Assert.Equal("select id, name from emp order by id", Get<TextBox>(view, "textBox1").Text);
             view.Close();
 
-            TextWriter console = Console.Out;
-            StringWriter output = new StringWriter();
-            Console.SetOut(output);
-            try
-            {
-                Click(result, "excel出力ToolStripMenuItem");
-            }
-            finally
-            {
-                Console.SetOut(console);
-            }
-            Assert.EndsWith("id\tname\n1\tAlice\n2\tBob\n", output.ToString().Replace("\r", ""));
+            Assert.EndsWith("id\tname\n1\tAlice\n2\tBob\n", Printed(() => Click(result, "excel出力ToolStripMenuItem")));
+        }
+
+        [Fact]
+        public void ResultTabExportsShiftJisCsv()
+        {
+            Form1 editor = Run("select name, '日本' as place from emp order by id");
+            Answer("Save");
+            Click(ws.Documents(editor, "dockPanel2").Single(), "cSV出力ToolStripMenuItem");
+            string csv = File.ReadAllText(Path.Combine(ws.Folder, "output", "q_結果1.csv"), System.Text.Encoding.GetEncoding("Shift_JIS"));
+            Assert.Equal("\"name\",\"place\"\n\"Alice\",\"日本\"\n\"Bob\",\"日本\"\n", csv.Replace("\r", ""));
         }
 
         private TableDetail OpenTable(string name)
@@ -134,6 +132,26 @@ namespace Tests
             Form1 editor = ws.Documents(ws.Main).OfType<Form1>().Single();
             Assert.Equal("public.emp", editor.TabText);
             Assert.Equal(expected, Azuki(editor).Text);
+        }
+
+        [Fact]
+        public void TableDetailExportsOnlyTheFilteredColumnsToExcel()
+        {
+            TableDetail detail = OpenTable("emp");
+            Get<ToolStripTextBox>(detail, "toolStripTextBox1").Text = "name";
+            Call(detail, "toolStripTextBox1_KeyUp", null, new KeyEventArgs(Keys.E));
+            string[] lines = Printed(() => Click(detail, "excel出力ToolStripMenuItem")).Split('\n');
+            Assert.StartsWith("TABLE_CAT\tTABLE_SCHEM\tTABLE_NAME\tCOLUMN_NAME\t", lines[1]);
+            Assert.StartsWith("postgres\tpublic\temp\tname\t", lines[2]);
+            Assert.Equal("", lines[3]);
+        }
+
+        [Fact]
+        public void TableDetailWithoutExcelHidesTheExcelItemAndKeepsCsv()
+        {
+            TableDetail detail = new TableDetail(dsn, "emp", Get<Logger>(ws.Main, "logger"), false, ws.Main);
+            Assert.False(Get<ToolStripMenuItem>(detail, "excel出力ToolStripMenuItem").Available);
+            Assert.True(Get<ToolStripMenuItem>(detail, "cSV出力ToolStripMenuItem").Available);
         }
 
         [Fact]

@@ -59,6 +59,32 @@ namespace Tests
         }
 
         [Fact]
+        public void ClosingAnEditedTabAsksFirst()
+        {
+            ws.Start();
+            ws.Main.CreateNewDocument();
+            Azuki(ws.Editor(0)).Text = "select 1";
+            Answer("No");
+            Click(ws.Editor(0), "toolStripMenuItem1");
+            Assert.Equal("*新規SQL1", ws.Editor(0).TabText);
+            Answer("Yes");
+            Click(ws.Editor(0), "toolStripMenuItem1");
+            Assert.Empty(ws.Documents(ws.Main));
+        }
+
+        [Fact]
+        public void BannedStatementIsRefusedButTheRunIsKeptInHistory()
+        {
+            ws.Start();
+            ws.Main.CreateNewDocument();
+            Azuki(ws.Editor(0)).Text = "DROP TABLE emp";
+            Answer("OK");
+            Press(ws.Editor(0), Keys.Control | Keys.Enter);
+            Assert.DoesNotContain("SQLコマンドを実行します。", ws.Log);
+            Assert.Single(Directory.GetFiles(Path.Combine(ws.Folder, "history")));
+        }
+
+        [Fact]
         public void HistoryBeyondItsSizeDropsTheOldestFileAndListEntry()
         {
             ws.Write("history/20200101000000000.sql", "select 1");

@@ -76,6 +76,52 @@ namespace Tests
             Call(editor, "textBox1_KeyDown", editor, new KeyEventArgs(keys));
         }
 
+        /// <summary>
+        /// Answers the next message box or file dialog with the button of the given text.
+        /// </summary>
+        public static void Answer(string button)
+        {
+            Timer timer = new Timer { Interval = 50 };
+            timer.Tick += (sender, e) =>
+            {
+                foreach (Form form in Application.OpenForms.Cast<Form>().ToArray())
+                {
+                    Button found = Buttons(form).FirstOrDefault(b => b.Text == button);
+                    if (found != null && found.CanSelect)
+                    {
+                        timer.Dispose();
+                        found.PerformClick();
+                        return;
+                    }
+                }
+            };
+            timer.Start();
+        }
+
+        private static System.Collections.Generic.IEnumerable<Button> Buttons(Control parent)
+        {
+            return parent.Controls.OfType<Button>().Concat(parent.Controls.Cast<Control>().SelectMany(Buttons));
+        }
+
+        /// <summary>
+        /// What the action prints to standard output, where the Excel stand-in shows its sheet.
+        /// </summary>
+        public static string Printed(Action action)
+        {
+            TextWriter console = Console.Out;
+            StringWriter output = new StringWriter();
+            Console.SetOut(output);
+            try
+            {
+                action();
+            }
+            finally
+            {
+                Console.SetOut(console);
+            }
+            return output.ToString().Replace("\r", "");
+        }
+
         public static Sgry.Azuki.WinForms.AzukiControl Azuki(Form1 editor)
         {
             return Get<Sgry.Azuki.WinForms.AzukiControl>(editor, "azukiControl1");

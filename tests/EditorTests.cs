@@ -59,6 +59,20 @@ namespace Tests
         }
 
         [Fact]
+        public void SaveAsWritesTheFileAndItJoinsTheTree()
+        {
+            ws.Start();
+            ws.Main.CreateNewDocument();
+            Form1 editor = ws.Editor(0);
+            Azuki(editor).Text = "select 1";
+            Answer("Save");
+            Press(editor, Keys.Control | Keys.S);
+            Assert.Equal("select 1", File.ReadAllText(Path.Combine(ws.Folder, "sql", "新規SQL1.sql")));
+            Assert.Equal("新規SQL1.sql", editor.TabText);
+            Assert.Equal("新規SQL1.sql", Get<TreeView>(ws.Main, "treeView1").Nodes[0].Text);
+        }
+
+        [Fact]
         public void ClosingAnEditedTabAsksFirst()
         {
             ws.Start();

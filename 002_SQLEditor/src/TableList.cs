@@ -13,7 +13,10 @@ namespace SQLEditor
 		private MainWindow mainWindow;
 		private DockPanel dockPanel;
 
+		private System.ComponentModel.IContainer components;
 		private System.Windows.Forms.DataGridView dataGridView1;
+		private System.Windows.Forms.ContextMenuStrip contextMenuStrip1;
+		private System.Windows.Forms.ToolStripMenuItem このタブを閉じるToolStripMenuItem;
 
 		public TableList(string dsn, Logger logger, MainWindow mainWindow, DockPanel dockPanel)
 		{
@@ -22,6 +25,7 @@ namespace SQLEditor
 			this.logger = logger;
 			this.mainWindow = mainWindow;
 			this.dockPanel = dockPanel;
+			this.TabPageContextMenuStrip = this.contextMenuStrip1;
 			DA da = new DA(dsn);
 			this.dataGridView1.DataSource = da.getTables();
 			if (da.msg != "")
@@ -42,10 +46,28 @@ namespace SQLEditor
 			detail.Show(dockPanel, DockState.Document);
 		}
 
+		void このタブを閉じるToolStripMenuItem_Click(object sender, System.EventArgs e)
+		{
+			this.Close();
+		}
+
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing && components != null)
+			{
+				components.Dispose();
+			}
+			base.Dispose(disposing);
+		}
+
 		private void InitializeComponent()
 		{
+			this.components = new System.ComponentModel.Container();
 			this.dataGridView1 = new System.Windows.Forms.DataGridView();
+			this.contextMenuStrip1 = new System.Windows.Forms.ContextMenuStrip(this.components);
+			this.このタブを閉じるToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			((System.ComponentModel.ISupportInitialize)(this.dataGridView1)).BeginInit();
+			this.contextMenuStrip1.SuspendLayout();
 			this.SuspendLayout();
 			// 
 			// dataGridView1
@@ -58,6 +80,18 @@ namespace SQLEditor
 			this.dataGridView1.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
 			this.dataGridView1.CellDoubleClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dataGridView1_CellDoubleClick);
 			// 
+			// contextMenuStrip1
+			// 
+			this.contextMenuStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+									this.このタブを閉じるToolStripMenuItem});
+			this.contextMenuStrip1.Name = "contextMenuStrip1";
+			// 
+			// このタブを閉じるToolStripMenuItem
+			// 
+			this.このタブを閉じるToolStripMenuItem.Name = "このタブを閉じるToolStripMenuItem";
+			this.このタブを閉じるToolStripMenuItem.Text = "このタブを閉じる";
+			this.このタブを閉じるToolStripMenuItem.Click += new System.EventHandler(this.このタブを閉じるToolStripMenuItem_Click);
+			// 
 			// TableList
 			// 
 			this.ClientSize = new System.Drawing.Size(600, 400);
@@ -66,6 +100,7 @@ namespace SQLEditor
 			this.Name = "TableList";
 			this.Text = "テーブル一覧";
 			((System.ComponentModel.ISupportInitialize)(this.dataGridView1)).EndInit();
+			this.contextMenuStrip1.ResumeLayout(false);
 			this.ResumeLayout(false);
 		}
 	}

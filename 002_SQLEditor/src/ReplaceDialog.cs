@@ -53,12 +53,11 @@ namespace SQLEditor
 			{
 				return;
 			}
-			Document doc = this.azukiControl.Document;
-			string all = doc.GetTextInRange(0, doc.Length);
+			string all = this.azukiControl.Text;
 			string replaced = all.Replace(this.textBox1.Text, this.textBox2.Text);
 			if (replaced != all)
 			{
-				doc.Replace(replaced, 0, doc.Length);
+				this.azukiControl.Document.Replace(replaced, 0, all.Length);
 			}
 		}
 

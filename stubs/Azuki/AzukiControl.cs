@@ -73,6 +73,9 @@ namespace Sgry.Azuki.WinForms
             HideSelection = false;
             ScrollBars = ScrollBars.Both;
             MaxLength = int.MaxValue;
+            // Mono's TextBox opens its own built-in menu on a right-click, over any
+            // ContextMenuStrip; dropped, so the control shows the menu its owner sets.
+            ContextMenu = null;
             _document = new Document(this);
         }
 

@@ -28,6 +28,20 @@ namespace Tests
             Assert.Equal(expected, Format("select a , b from t", rule));
         }
 
+        [Fact]
+        public void CommaBeforeKeepsABracketRightAfterSelect()
+        {
+            SqlRule rule = new SqlRule { EndOfLineCode = EndOfLineCode.Lf, IndentString = "  ", CommaEndOfLineType = CommaEndOfLineType.Before };
+            Assert.Equal(Format("select (1+2) x, b from t", rule), Format("select(1+2) x, b from t", rule));
+            Assert.Equal("select\n    *\nfrom\n  t", Format("select* from t", rule));
+        }
+
+        [Fact]
+        public void DoubledQuoteStaysInsideTheLiteral()
+        {
+            Assert.Equal("select\n    'it''s'\nfrom\n    t", Format("select 'it''s' from t"));
+        }
+
         [Theory]
         [InlineData(KeywordConversion.KeywordNone, "Select\n    x\nfrOM\n    T")]
         [InlineData(KeywordConversion.KeywordUpperCase, "SELECT\n    x\nFROM\n    T")]

@@ -268,7 +268,7 @@ namespace CalraBex.Sql
                             {
                                 // Moves past the keyword and the line-break token after it, so the
                                 // two-space padding goes in front of the first column.
-                                index += 2;
+                                index = collection.IndexOf(before) + 2;
                                 collection.Insert(index, new SqlToken(SqlTokenType.Space, "  "));
                             }
 
@@ -1069,14 +1069,21 @@ namespace CalraBex.Sql
                     _position++;
                     string text = "'";
 
-                    // A quoted string runs to the next quote, so '' inside a literal ends one
-                    // token and starts another.
+                    // A quoted string runs to the next quote that is not doubled, so '' inside a
+                    // literal stays in the same token.
+                    bool doubled;
                     do
                     {
                         _character = _before[_position];
                         text += _character;
                         _position++;
-                    } while (_character != '\'');
+                        doubled = _character == '\'' && _position < _before.Length && _before[_position] == '\'';
+                        if (doubled)
+                        {
+                            text += _before[_position];
+                            _position++;
+                        }
+                    } while (_character != '\'' || doubled);
 
                     return new SqlToken(SqlTokenType.Value, text, startPos);
                 }

@@ -95,11 +95,11 @@ namespace Tests
         [Fact]
         public void ResultTabExportsShiftJisCsv()
         {
-            Form1 editor = Run("select name, '日本' as place from emp order by id");
+            Form1 editor = Run("select name || '\"' as name, '日本, \"東京\"' as place from emp order by id");
             Answer("Save");
             Click(ws.Documents(editor, "dockPanel2").Single(), "cSV出力ToolStripMenuItem");
             string csv = File.ReadAllText(Path.Combine(ws.Folder, "output", "q_結果1.csv"), System.Text.Encoding.GetEncoding("Shift_JIS"));
-            Assert.Equal("\"name\",\"place\"\n\"Alice\",\"日本\"\n\"Bob\",\"日本\"\n", csv.Replace("\r", ""));
+            Assert.Equal("\"name\",\"place\"\n\"Alice\"\"\",\"日本, \"\"東京\"\"\"\n\"Bob\"\"\",\"日本, \"\"東京\"\"\"\n", csv.Replace("\r", ""));
         }
 
         private TableDetail OpenTable(string name)
@@ -144,6 +144,18 @@ namespace Tests
             Assert.StartsWith("TABLE_CAT\tTABLE_SCHEM\tTABLE_NAME\tCOLUMN_NAME\t", lines[1]);
             Assert.StartsWith("postgres\tpublic\temp\tname\t", lines[2]);
             Assert.Equal("", lines[3]);
+        }
+
+        [Fact]
+        public void TableDetailExportsCsvWithQuotesDoubled()
+        {
+            new DA(dsn).execute("create table if not exists quoted (\"a\"\"b\" int)");
+            TableDetail detail = OpenTable("quoted");
+            Answer("Save");
+            Click(detail, "cSV出力ToolStripMenuItem");
+            string csv = File.ReadAllText(Path.Combine(ws.Folder, "output", "quoted.csv"), System.Text.Encoding.GetEncoding("Shift_JIS"));
+            Assert.StartsWith("\"TABLE_CAT\",\"TABLE_SCHEM\",\"TABLE_NAME\",\"COLUMN_NAME\",", csv);
+            Assert.Contains("\n\"postgres\",\"public\",\"quoted\",\"a\"\"b\",", csv);
         }
 
         [Fact]

@@ -67,7 +67,8 @@ namespace Tests
             Azuki(editor).Text = "select 1";
             Answer("Save");
             Press(editor, Keys.Control | Keys.S);
-            Assert.Equal("select 1", File.ReadAllText(Path.Combine(ws.Folder, "sql", "新規SQL1.sql")));
+            System.Text.Encoding encoding = System.Text.Encoding.Default;
+            Assert.Equal(encoding.GetPreamble().Concat(encoding.GetBytes("select 1")), File.ReadAllBytes(Path.Combine(ws.Folder, "sql", "新規SQL1.sql")));
             Assert.Equal("新規SQL1.sql", editor.TabText);
             Assert.Equal("新規SQL1.sql", Get<TreeView>(ws.Main, "treeView1").Nodes[0].Text);
         }

@@ -551,9 +551,8 @@ namespace SQLEditor
                 //nullでないときは、ファイル保存できる状態
                 if (stream != null)
                 {
-                    // StreamWriter with no encoding argument writes UTF-8. SaveSQL writes with
-                    // Encoding.Default, so the two save paths can produce different encodings.
-                    StreamWriter sw = new StreamWriter(stream);
+                    // Written with Encoding.Default, as SaveSQL writes and the tree reads.
+                    StreamWriter sw = new StreamWriter(stream, System.Text.Encoding.Default);
                     sw.Write(azukiControl1.Text);
                     sw.Close();
                     stream.Close();
@@ -639,14 +638,13 @@ namespace SQLEditor
                     Array.Sort<FileInfo>(files, (a, b) => a.Name.CompareTo(b.Name));
                     for (int i = 0; i < count - maxSize; i++)
                     {
+                        // The list entry goes only when its file was deleted, so both stay in step.
                         try
                         {
                             File.Delete(files[i].FullName);
+                            mainWindow.DeleteHistory();
                         }
                         catch { }
-                        // This runs once for each file over the limit, even when the delete
-                        // failed.
-                        mainWindow.DeleteHistory();
                     }
                 }
             }

@@ -126,8 +126,6 @@ namespace SQLEditor
 					headers[0,col] = headerText;
 				}
 				
-				// With zero rows this array is 0 by n and the target range below runs from row 2
-				// to row 1.
 				string[,] values = new string[this.dataGridView1.Rows.Count, this.dataGridView1.Columns.Count];
 				for (int row = 0; row <= this.dataGridView1.Rows.Count - 1; row++)
 				{
@@ -146,7 +144,11 @@ namespace SQLEditor
 				// Excel ranges are 1-based: headers go to row 1, data rows start at row 2, so grid
 				// row 0 lands on sheet row 2.
 				objSheet.get_Range(objSheet.Cells[1,1],objSheet.Cells[1,this.dataGridView1.Columns.Count]).Value2 = headers;
-				objSheet.get_Range(objSheet.Cells[2, 1], objSheet.Cells[this.dataGridView1.Rows.Count + 1, this.dataGridView1.Columns.Count]).Value2 = values;
+				// With zero rows there is no data range: it would run from row 2 back to row 1.
+				if (this.dataGridView1.Rows.Count > 0)
+				{
+					objSheet.get_Range(objSheet.Cells[2, 1], objSheet.Cells[this.dataGridView1.Rows.Count + 1, this.dataGridView1.Columns.Count]).Value2 = values;
+				}
 				// Excel is left open and visible for the user; only the COM references are
 				// released, the application itself is not quit.
 				objApp.Visible = true;
@@ -160,6 +162,11 @@ namespace SQLEditor
 			}
 			catch (Exception ex)
 			{
+				// An Excel that failed before it was shown is quit, so no hidden Excel stays running.
+				if (objApp != null && !objApp.Visible)
+				{
+					objApp.Quit();
+				}
 				string msg = "Error: ";
 				msg += ex.Message;
 				logger.Write(msg);
@@ -205,16 +212,14 @@ namespace SQLEditor
 		   					{
 								headerText = this.dataGridView1.Columns[col].HeaderText;
 		   					}
-		   					// The first field escapes quotes with a backslash; later fields
-		   					// instead prefix commas with a backslash, so the two columns use
-		   					// different escaping.
+		   					// Every field is quoted and its quotes are doubled, as CSV reads them.
 		   					if(col == 0)
 		   					{
-		   						writer.Write( "\"" + headerText.Replace("\"","\\\"") + "\"");
+		   						writer.Write( "\"" + headerText.Replace("\"","\"\"") + "\"");
 		   					}
 		   					else
 		   					{
-								writer.Write( ",\"" + headerText.Replace(",","\\,") + "\"");
+								writer.Write( ",\"" + headerText.Replace("\"","\"\"") + "\"");
 		   					}
 		   				}
 						writer.WriteLine();
@@ -230,11 +235,11 @@ namespace SQLEditor
 		   						}
 		   						if(col == 0)
 		   						{
-		   							writer.Write( "\"" + cellText.Replace("\"","\\\"") + "\"");
+		   							writer.Write( "\"" + cellText.Replace("\"","\"\"") + "\"");
 		   						}
 		   						else
 		   						{
-		   							writer.Write( ",\"" + cellText.Replace(",","\\,") + "\"");
+		   							writer.Write( ",\"" + cellText.Replace("\"","\"\"") + "\"");
 		   						}
 		   					}
 							writer.WriteLine();

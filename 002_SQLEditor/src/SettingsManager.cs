@@ -111,12 +111,13 @@ namespace SQLEditor
 		public bool  Read()
 		{
 			bool flg = true;
+			FileStream fs = null;
 			try
 			{
 				// Deserializing builds a second instance through the parameterless constructor,
 				// which has no logger; its fields are copied into this one.
 				XmlSerializer serializer =new XmlSerializer( typeof( SettingsManager ) );
-				FileStream fs = new FileStream( SettingsFilename , FileMode.Open );
+				fs = new FileStream( SettingsFilename , FileMode.Open );
 				SettingsManager settings = ( SettingsManager ) serializer.Deserialize( fs );
 			
 				_DsnFolder 		= settings._DsnFolder;
@@ -135,8 +136,12 @@ namespace SQLEditor
 			}
 			catch (Exception e)
 			{
-				// On any failure the current values stay as they were, defaults included, and
-				// false is returned.
+				// On any failure the current values stay as they were, defaults included, the
+				// file is closed and false is returned.
+				if (fs != null)
+				{
+					fs.Close();
+				}
 				_Logger.Write(e.Message);
 				flg = false;
 			}
@@ -145,17 +150,22 @@ namespace SQLEditor
 		
 		public void Write()
 		{
+			FileStream fs = null;
 			try
 			{
 				XmlSerializer serializer = new XmlSerializer( typeof( SettingsManager ) );
 		        // FileMode.Create truncates an existing file, so the whole settings set is
 		        // rewritten each time.
-		        FileStream fs = new FileStream( SettingsFilename , FileMode.Create );
+		        fs = new FileStream( SettingsFilename , FileMode.Create );
 		        serializer.Serialize( fs , this );
 		        fs.Close();
 			}
 			catch (Exception e)
 			{
+				if (fs != null)
+				{
+					fs.Close();
+				}
 				_Logger.Write(e.Message);
 			}
 		}

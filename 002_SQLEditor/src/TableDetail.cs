@@ -154,7 +154,11 @@ namespace SQLEditor
                 ws.Range[ws.Cells[1, 1], ws.Cells[1, dataGridView1.Columns.Count]].Value2 = sHeaderData;
 
                 // データ部分の出力
-                ws.Range[ws.Cells[2, 1], ws.Cells[dataGridView1.Rows.Count + 1, dataGridView1.Columns.Count]].Value2 = sData;
+                // With zero rows there is no data range: it would run from row 2 back to row 1.
+                if (dataGridView1.Rows.Count > 0)
+                {
+                    ws.Range[ws.Cells[2, 1], ws.Cells[dataGridView1.Rows.Count + 1, dataGridView1.Columns.Count]].Value2 = sData;
+                }
                 // Excel is made visible and then left open for the user. The COM references are
                 // released afterwards, so the open workbook is managed by the user and not by this
                 // window.
@@ -172,6 +176,11 @@ namespace SQLEditor
             }
             catch (Exception ex)
             {
+                // An Excel that failed before it was shown is quit, so no hidden Excel stays running.
+                if (ap != null && !ap.Visible)
+                {
+                    ap.Quit();
+                }
                 String msg = "Error: ";
                 msg += ex.Message;
                 this.logger.Write(msg);
@@ -221,15 +230,15 @@ namespace SQLEditor
                                 sTitle = dataGridView1.Columns[i].HeaderText;
                             }
 
-                            // Every field is wrapped in double quotes. The first field and the
-                            // later fields have different replacements applied to them.
+                            // Every field is wrapped in double quotes and its quotes are doubled,
+                            // as CSV reads them.
                             if (i == 0)
                             {
-                                sw.Write("\"" + sTitle.Replace("\"", "\\\"") + "\"");
+                                sw.Write("\"" + sTitle.Replace("\"", "\"\"") + "\"");
                             }
                             else
                             {
-                                sw.Write(",\"" + sTitle.Replace(",", "\\,") + "\"");
+                                sw.Write(",\"" + sTitle.Replace("\"", "\"\"") + "\"");
                             }
                         }
                         sw.WriteLine();
@@ -246,11 +255,11 @@ namespace SQLEditor
                                 }
                                 if (j == 0)
                                 {
-                                    sw.Write("\"" + val.Replace("\"", "\\\"") + "\"");
+                                    sw.Write("\"" + val.Replace("\"", "\"\"") + "\"");
                                 }
                                 else
                                 {
-                                    sw.Write(",\"" + val.Replace(",", "\\,") + "\"");
+                                    sw.Write(",\"" + val.Replace("\"", "\"\"") + "\"");
                                 }
                             }
                             sw.WriteLine();

@@ -43,6 +43,12 @@ namespace Microsoft.Office.Interop.Excel
                 }
             }
         }
+
+        /// <summary>Closes the application: its workbooks are dropped unshown.</summary>
+        public void Quit()
+        {
+            _workbooks.Items.Clear();
+        }
     }
 
     public class Workbooks

@@ -81,13 +81,13 @@ namespace CalraBex.Sql
             _functionBracket.Clear();
             try
             {
-                bool EndsWithEndOfLine = false;
+                bool endsWithEndOfLine = false;
 
                 // The parser drops trailing space, so the final line break is added back here when
                 // the input ended with one.
                 if (sql.EndsWith(_rule.EndOfLineCodeString))
                 {
-                    EndsWithEndOfLine = true;
+                    endsWithEndOfLine = true;
                 }
 
                 SqlTokenCollection tokens = _parser.Parse(sql);
@@ -103,7 +103,7 @@ namespace CalraBex.Sql
                 }
 
 
-                if (EndsWithEndOfLine)
+                if (endsWithEndOfLine)
                 {
                     newSql += _rule.EndOfLineCodeString;
                 }
@@ -115,9 +115,7 @@ namespace CalraBex.Sql
             {
                 // Any failure while parsing or formatting is passed on as a SqlFormatterException
                 // that carries the full text of the original exception.
-                SqlFormatterException myException = new SqlFormatterException(ex.ToString());
-
-                throw myException;
+                throw new SqlFormatterException(ex.ToString());
             }
         }
 
@@ -125,27 +123,22 @@ namespace CalraBex.Sql
 
         private SqlTokenCollection Format(SqlTokenCollection collection)
         {
-            //ひとつ前のノード
-            SqlToken before = collection[0];
-
-            SqlToken space = new SqlToken(SqlTokenType.Space, " ");
-
             //各ノードのキーワードを大文字・小文字へ変換
             for (int i = 0; i < collection.Count; i++)
             {
-                var next = collection[i];
+                var token = collection[i];
 
-                if (next.Type == SqlTokenType.Keyword)
+                if (token.Type == SqlTokenType.Keyword)
                 {
                     switch (_rule.KeywordConversion)
                     {
                         case KeywordConversion.KeywordNone:
                             break;
                         case KeywordConversion.KeywordUpperCase:
-                            next.Text = next.Text.ToUpper();
+                            token.Text = token.Text.ToUpper();
                             break;
                         case KeywordConversion.KeywordLowerCase:
-                            next.Text = next.Text.ToLower();
+                            token.Text = token.Text.ToLower();
                             break;
                     }
                 }
@@ -154,7 +147,8 @@ namespace CalraBex.Sql
             //SELECT文等の整形
             Indent = 0;
             Stack indentStack = new Stack();
-            space = new SqlToken(SqlTokenType.Space, " ");
+            //ひとつ前のノード
+            SqlToken previous = new SqlToken(SqlTokenType.Space, " ");
 
             bool betweenFlag = false;
             bool isInsertInto = false;
@@ -165,12 +159,12 @@ namespace CalraBex.Sql
             for (int index = 0; index < collection.Count; index++)
             {
 
-                before = collection[index];
+                SqlToken token = collection[index];
 
-                switch (before.Type)
+                switch (token.Type)
                 {
                     case SqlTokenType.Symbol:
-                        if (before.Text.Equals("("))
+                        if (token.Text.Equals("("))
                         {
                             //"create table"直後の改行処理
                             if (createTableFlag || alterTableFlag)
@@ -181,9 +175,9 @@ namespace CalraBex.Sql
                             }
 
                             //関数使用判定
-                            bool isFunction = _parser.IsFunction(space.Text);
+                            bool isFunction = _parser.IsFunction(previous.Text);
 
-                            _functionBracket.Push(isFunction ? true : false);
+                            _functionBracket.Push(isFunction);
 
                             // The indent in force before the bracket is saved so that the matching
                             // ")" puts it back exactly.
@@ -207,16 +201,16 @@ namespace CalraBex.Sql
                                 }
                             }
                         }
-                        else if (before.Text.Equals(")"))
+                        else if (token.Text.Equals(")"))
                         {
                             // The matching "(" pushed this value, so an unmatched ")" throws on an
                             // empty stack and is reported as a SqlFormatterException.
-                            Indent = Convert.ToInt32(indentStack.Pop());
+                            Indent = (int)indentStack.Pop();
                             index = index + InsertReturnAndIndent(collection, index, Indent);
                             index = index + InsertReturnAndIndent(collection, index + 1, Indent);
                             _functionBracket.Pop();
                         }
-                        else if (before.Text.Equals(","))
+                        else if (token.Text.Equals(","))
                         {
                             switch (_rule.CommaEndOfLineType)
                             {
@@ -229,7 +223,7 @@ namespace CalraBex.Sql
                                     break;
                             }
                         }
-                        else if (before.Text.Equals(";"))
+                        else if (token.Text.Equals(";"))
                         {
                             Indent = 0;
                             //改行を挿入
@@ -245,7 +239,7 @@ namespace CalraBex.Sql
                         }
                         break;
                     case SqlTokenType.Keyword:
-                        var keyword = before.Text.ToUpper();
+                        var keyword = token.Text.ToUpper();
 
                         //SELECT
                         if (keyword.Equals("SELECT"))
@@ -268,7 +262,7 @@ namespace CalraBex.Sql
                             {
                                 // Moves past the keyword and the line-break token after it, so the
                                 // two-space padding goes in front of the first column.
-                                index = collection.IndexOf(before) + 2;
+                                index = collection.IndexOf(token) + 2;
                                 collection.Insert(index, new SqlToken(SqlTokenType.Space, "  "));
                             }
 
@@ -439,7 +433,7 @@ namespace CalraBex.Sql
                         break;
                     case SqlTokenType.Comment:
                         //ブロックコメント
-                        if (before.Text.StartsWith("/*"))
+                        if (token.Text.StartsWith("/*"))
                         {
                             index = index + InsertReturnAndIndent(collection, index + 1, Indent);
                         }
@@ -448,7 +442,7 @@ namespace CalraBex.Sql
                         break;
                 }
 
-                space = before;
+                previous = token;
             }
 
             //開きカッコを二つの関数に挟まれていた場合はスペースを挿入しない。
@@ -481,7 +475,7 @@ namespace CalraBex.Sql
             //各ノードの区切りにスペースを一部挿入
             for (int index = 1; index < collection.Count; index++)
             {
-                before = collection[index - 1];
+                SqlToken before = collection[index - 1];
 
                 var next = collection[index];
 
@@ -815,7 +809,7 @@ namespace CalraBex.Sql
             MultiWords _multiWords = new MultiWords();
             Functions _functions = new Functions();
 
-            private string _before;
+            private string _sql;
             private char _character;
             private int _position;
 
@@ -922,13 +916,13 @@ namespace CalraBex.Sql
                 int startPos = _position;
 
                 // Reading past the end returns an End token; Parse stops on the first End token.
-                if (_position >= _before.Length)
+                if (_position >= _sql.Length)
                 {
                     _position++;
                     return new SqlToken(SqlTokenType.End, string.Empty, startPos);
                 }
 
-                _character = _before[_position];
+                _character = _sql[_position];
 
                 if (IsSpace(_character))
                 {
@@ -939,14 +933,14 @@ namespace CalraBex.Sql
                         // The first pass reads the same character again, so text gets the first
                         // space character twice. The loop ends on the first non-space character
                         // without consuming it.
-                        _character = _before[_position];
+                        _character = _sql[_position];
                         if (!IsSpace(_character))
                         {
                             return new SqlToken(SqlTokenType.Space, text, startPos);
                         }
 
                         _position++;
-                    } while (_position < _before.Length);
+                    } while (_position < _sql.Length);
 
                     return new SqlToken(SqlTokenType.Space, text, startPos);
                 }
@@ -965,12 +959,12 @@ namespace CalraBex.Sql
                         text += _character;
                         _position++;
 
-                        if (_position >= _before.Length)
+                        if (_position >= _sql.Length)
                         {
                             break;
                         }
 
-                        _character = _before[_position];
+                        _character = _sql[_position];
                     }
 
                     return new SqlToken(SqlTokenType.Value, text, startPos);
@@ -986,12 +980,12 @@ namespace CalraBex.Sql
                         text += _character;
                         _position++;
 
-                        if (_position >= _before.Length)
+                        if (_position >= _sql.Length)
                         {
                             break;
                         }
 
-                        _character = _before[_position];
+                        _character = _sql[_position];
                     }
 
                     for (int index = 0; index < _reservedWords.Count; index++)
@@ -1013,7 +1007,7 @@ namespace CalraBex.Sql
                     // This reads the next character without a bounds check, so it throws when the
                     // statement ends right after "-"; Format turns that into a
                     // SqlFormatterException.
-                    char nextChar = _before[_position];
+                    char nextChar = _sql[_position];
 
                     //`-`記号のあとに`-`記号がない場合はそのまま
                     if (nextChar != '-')
@@ -1029,18 +1023,18 @@ namespace CalraBex.Sql
                     // text.
                     do
                     {
-                        _character = _before[_position];
+                        _character = _sql[_position];
                         text += _character;
                         _position++;
                     }
-                    while (_character != '\n' && _position < _before.Length);
+                    while (_character != '\n' && _position < _sql.Length);
 
                     return new SqlToken(SqlTokenType.Comment, text, startPos);
                 }
                 else if (_character == '/')
                 {
                     _position++;
-                    char nextChar = _before[_position];
+                    char nextChar = _sql[_position];
                     if (nextChar != '*')
                     {
                         return new SqlToken(SqlTokenType.Symbol, "/", startPos);
@@ -1056,7 +1050,7 @@ namespace CalraBex.Sql
                     {
                         beforeCharacter = _character;
 
-                        _character = _before[_position];
+                        _character = _sql[_position];
 
                         text += _character;
                         _position++;
@@ -1074,13 +1068,13 @@ namespace CalraBex.Sql
                     bool doubled;
                     do
                     {
-                        _character = _before[_position];
+                        _character = _sql[_position];
                         text += _character;
                         _position++;
-                        doubled = _character == '\'' && _position < _before.Length && _before[_position] == '\'';
+                        doubled = _character == '\'' && _position < _sql.Length && _sql[_position] == '\'';
                         if (doubled)
                         {
-                            text += _before[_position];
+                            text += _sql[_position];
                             _position++;
                         }
                     } while (_character != '\'' || doubled);
@@ -1094,7 +1088,7 @@ namespace CalraBex.Sql
 
                     do
                     {
-                        _character = _before[_position];
+                        _character = _sql[_position];
                         text += _character;
                         _position++;
                     } while (_character != '"');
@@ -1106,12 +1100,12 @@ namespace CalraBex.Sql
                     string sym = string.Empty + _character;
                     _position++;
 
-                    if (_position >= _before.Length)
+                    if (_position >= _sql.Length)
                     {
                         return new SqlToken(SqlTokenType.Symbol, sym, startPos);
                     }
 
-                    char c2 = _before[_position];
+                    char c2 = _sql[_position];
 
                     // Only the pairs in TwoCharacterSymbol are joined into one token; any other
                     // symbol stays a single character.
@@ -1140,7 +1134,7 @@ namespace CalraBex.Sql
             public SqlTokenCollection Parse(string sql)
             {
                 _position = 0;
-                _before = sql;
+                _sql = sql;
 
                 SqlToken node = null;
                 SqlToken before = null;

@@ -39,9 +39,9 @@ namespace SQLEditor
             this.azukiControl1 = new Sgry.Azuki.WinForms.AzukiControl();
             this.dockPanel2 = new WeifenLuo.WinFormsUI.Docking.DockPanel();
             this.contextMenuStrip1 = new System.Windows.Forms.ContextMenuStrip(this.components);
-            this.toolStripMenuItem5 = new System.Windows.Forms.ToolStripMenuItem();
-            this.toolStripMenuItem6 = new System.Windows.Forms.ToolStripMenuItem();
-            this.toolStripMenuItem7 = new System.Windows.Forms.ToolStripMenuItem();
+            this.コピーToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.切り取りToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.貼り付けToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripSeparator1 = new System.Windows.Forms.ToolStripSeparator();
             this.検索ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.置換ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -49,7 +49,7 @@ namespace SQLEditor
             this.コメントToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.コメントを解除ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.ドキュメントを整形ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.toolStripMenuItem4 = new System.Windows.Forms.ToolStripMenuItem();
+            this.改行を除去ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripSeparator8 = new System.Windows.Forms.ToolStripSeparator();
             this.実行ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripSeparator7 = new System.Windows.Forms.ToolStripSeparator();
@@ -65,9 +65,9 @@ namespace SQLEditor
             this.toolStripSeparator3 = new System.Windows.Forms.ToolStripSeparator();
             this.結果をクリアToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.saveFileDialog1 = new System.Windows.Forms.SaveFileDialog();
-            this.toolStripMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
-            this.toolStripMenuItem2 = new System.Windows.Forms.ToolStripMenuItem();
-            this.toolStripMenuItem3 = new System.Windows.Forms.ToolStripMenuItem();
+            this.このタブを閉じるToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.タブを全て閉じるToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.このタブ以外を全て閉じるToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.contextMenuStrip2 = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.splitContainer1.Panel1.SuspendLayout();
             this.splitContainer1.Panel2.SuspendLayout();
@@ -121,7 +121,7 @@ namespace SQLEditor
             this.azukiControl1.TabIndex = 2;
             this.azukiControl1.ViewWidth = 4129;
             this.azukiControl1.TextChanged += new System.EventHandler(this.azukiControl1_TextChanged);
-            this.azukiControl1.KeyDown += new System.Windows.Forms.KeyEventHandler(this.textBox1_KeyDown);
+            this.azukiControl1.KeyDown += new System.Windows.Forms.KeyEventHandler(this.azukiControl1_KeyDown);
             // 
             // dockPanel2
             // 
@@ -183,9 +183,9 @@ namespace SQLEditor
             // contextMenuStrip1
             // 
             this.contextMenuStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.toolStripMenuItem5,
-            this.toolStripMenuItem6,
-            this.toolStripMenuItem7,
+            this.コピーToolStripMenuItem,
+            this.切り取りToolStripMenuItem,
+            this.貼り付けToolStripMenuItem,
             this.toolStripSeparator1,
             this.検索ToolStripMenuItem,
             this.置換ToolStripMenuItem,
@@ -193,7 +193,7 @@ namespace SQLEditor
             this.コメントToolStripMenuItem,
             this.コメントを解除ToolStripMenuItem,
             this.ドキュメントを整形ToolStripMenuItem,
-            this.toolStripMenuItem4,
+            this.改行を除去ToolStripMenuItem,
             this.toolStripSeparator8,
             this.実行ToolStripMenuItem,
             this.toolStripSeparator7,
@@ -210,26 +210,26 @@ namespace SQLEditor
             this.contextMenuStrip1.Size = new System.Drawing.Size(197, 420);
             this.contextMenuStrip1.Opening += new System.ComponentModel.CancelEventHandler(this.contextMenuStrip1_Opening);
             // 
-            // toolStripMenuItem5
+            // コピーToolStripMenuItem
             // 
-            this.toolStripMenuItem5.Name = "toolStripMenuItem5";
-            this.toolStripMenuItem5.Size = new System.Drawing.Size(196, 22);
-            this.toolStripMenuItem5.Text = "コピー";
-            this.toolStripMenuItem5.Click += new System.EventHandler(this.toolStripMenuItem5_Click);
+            this.コピーToolStripMenuItem.Name = "コピーToolStripMenuItem";
+            this.コピーToolStripMenuItem.Size = new System.Drawing.Size(196, 22);
+            this.コピーToolStripMenuItem.Text = "コピー";
+            this.コピーToolStripMenuItem.Click += new System.EventHandler(this.コピーToolStripMenuItem_Click);
             // 
-            // toolStripMenuItem6
+            // 切り取りToolStripMenuItem
             // 
-            this.toolStripMenuItem6.Name = "toolStripMenuItem6";
-            this.toolStripMenuItem6.Size = new System.Drawing.Size(196, 22);
-            this.toolStripMenuItem6.Text = "切り取り";
-            this.toolStripMenuItem6.Click += new System.EventHandler(this.toolStripMenuItem6_Click);
+            this.切り取りToolStripMenuItem.Name = "切り取りToolStripMenuItem";
+            this.切り取りToolStripMenuItem.Size = new System.Drawing.Size(196, 22);
+            this.切り取りToolStripMenuItem.Text = "切り取り";
+            this.切り取りToolStripMenuItem.Click += new System.EventHandler(this.切り取りToolStripMenuItem_Click);
             // 
-            // toolStripMenuItem7
+            // 貼り付けToolStripMenuItem
             // 
-            this.toolStripMenuItem7.Name = "toolStripMenuItem7";
-            this.toolStripMenuItem7.Size = new System.Drawing.Size(196, 22);
-            this.toolStripMenuItem7.Text = "貼り付け";
-            this.toolStripMenuItem7.Click += new System.EventHandler(this.toolStripMenuItem7_Click);
+            this.貼り付けToolStripMenuItem.Name = "貼り付けToolStripMenuItem";
+            this.貼り付けToolStripMenuItem.Size = new System.Drawing.Size(196, 22);
+            this.貼り付けToolStripMenuItem.Text = "貼り付け";
+            this.貼り付けToolStripMenuItem.Click += new System.EventHandler(this.貼り付けToolStripMenuItem_Click);
             // 
             // toolStripSeparator1
             // 
@@ -277,12 +277,12 @@ namespace SQLEditor
             this.ドキュメントを整形ToolStripMenuItem.Text = "ドキュメントを整形";
             this.ドキュメントを整形ToolStripMenuItem.Click += new System.EventHandler(this.ドキュメントを整形ToolStripMenuItem_Click);
             // 
-            // toolStripMenuItem4
+            // 改行を除去ToolStripMenuItem
             // 
-            this.toolStripMenuItem4.Name = "toolStripMenuItem4";
-            this.toolStripMenuItem4.Size = new System.Drawing.Size(196, 22);
-            this.toolStripMenuItem4.Text = "改行を除去";
-            this.toolStripMenuItem4.Click += new System.EventHandler(this.toolStripMenuItem4_Click);
+            this.改行を除去ToolStripMenuItem.Name = "改行を除去ToolStripMenuItem";
+            this.改行を除去ToolStripMenuItem.Size = new System.Drawing.Size(196, 22);
+            this.改行を除去ToolStripMenuItem.Text = "改行を除去";
+            this.改行を除去ToolStripMenuItem.Click += new System.EventHandler(this.改行を除去ToolStripMenuItem_Click);
             // 
             // toolStripSeparator8
             // 
@@ -383,34 +383,34 @@ namespace SQLEditor
             // 
             this.saveFileDialog1.Title = "SQLの保存";
             // 
-            // toolStripMenuItem1
+            // このタブを閉じるToolStripMenuItem
             // 
-            this.toolStripMenuItem1.Name = "toolStripMenuItem1";
-            this.toolStripMenuItem1.Size = new System.Drawing.Size(220, 22);
-            this.toolStripMenuItem1.Text = "このタブを閉じる";
-            this.toolStripMenuItem1.Click += new System.EventHandler(this.tabCLoseToolStripMenuItem_Click);
+            this.このタブを閉じるToolStripMenuItem.Name = "このタブを閉じるToolStripMenuItem";
+            this.このタブを閉じるToolStripMenuItem.Size = new System.Drawing.Size(220, 22);
+            this.このタブを閉じるToolStripMenuItem.Text = "このタブを閉じる";
+            this.このタブを閉じるToolStripMenuItem.Click += new System.EventHandler(this.このタブを閉じるToolStripMenuItem_Click);
             // 
-            // toolStripMenuItem2
+            // タブを全て閉じるToolStripMenuItem
             // 
-            this.toolStripMenuItem2.Name = "toolStripMenuItem2";
-            this.toolStripMenuItem2.Size = new System.Drawing.Size(220, 22);
-            this.toolStripMenuItem2.Text = "タブを全て閉じる";
-            this.toolStripMenuItem2.Click += new System.EventHandler(this.タブを全て閉じるToolStripMenuItem_Click);
+            this.タブを全て閉じるToolStripMenuItem.Name = "タブを全て閉じるToolStripMenuItem";
+            this.タブを全て閉じるToolStripMenuItem.Size = new System.Drawing.Size(220, 22);
+            this.タブを全て閉じるToolStripMenuItem.Text = "タブを全て閉じる";
+            this.タブを全て閉じるToolStripMenuItem.Click += new System.EventHandler(this.タブを全て閉じるToolStripMenuItem_Click);
             // 
-            // toolStripMenuItem3
+            // このタブ以外を全て閉じるToolStripMenuItem
             // 
-            this.toolStripMenuItem3.Name = "toolStripMenuItem3";
-            this.toolStripMenuItem3.Size = new System.Drawing.Size(220, 22);
-            this.toolStripMenuItem3.Text = "このタブ以外を全て閉じる";
-            this.toolStripMenuItem3.Click += new System.EventHandler(this.このタブ以外を全て閉じるToolStripMenuItem_Click);
+            this.このタブ以外を全て閉じるToolStripMenuItem.Name = "このタブ以外を全て閉じるToolStripMenuItem";
+            this.このタブ以外を全て閉じるToolStripMenuItem.Size = new System.Drawing.Size(220, 22);
+            this.このタブ以外を全て閉じるToolStripMenuItem.Text = "このタブ以外を全て閉じる";
+            this.このタブ以外を全て閉じるToolStripMenuItem.Click += new System.EventHandler(this.このタブ以外を全て閉じるToolStripMenuItem_Click);
             // 
             // contextMenuStrip2
             // 
             this.contextMenuStrip2.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.toolStripMenuItem1,
-            this.toolStripMenuItem2,
-            this.toolStripMenuItem3});
-            this.contextMenuStrip2.Name = "contextMenuStrip1";
+            this.このタブを閉じるToolStripMenuItem,
+            this.タブを全て閉じるToolStripMenuItem,
+            this.このタブ以外を全て閉じるToolStripMenuItem});
+            this.contextMenuStrip2.Name = "contextMenuStrip2";
             this.contextMenuStrip2.Size = new System.Drawing.Size(221, 70);
             // 
             // Form1
@@ -461,15 +461,15 @@ namespace SQLEditor
         private System.Windows.Forms.ToolStripMenuItem コメントを解除ToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem テーブル一覧の表示ToolStripMenuItem;
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator4;
-        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem1;
-        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem2;
-        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem3;
+        private System.Windows.Forms.ToolStripMenuItem このタブを閉じるToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem タブを全て閉じるToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem このタブ以外を全て閉じるToolStripMenuItem;
         private System.Windows.Forms.ContextMenuStrip contextMenuStrip2;
-        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem4;
-        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem5;
-        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem6;
+        private System.Windows.Forms.ToolStripMenuItem 改行を除去ToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem コピーToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem 切り取りToolStripMenuItem;
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator1;
-        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem7;
+        private System.Windows.Forms.ToolStripMenuItem 貼り付けToolStripMenuItem;
 
     }
 }

@@ -34,17 +34,17 @@ namespace SQLEditor
         {
             get { return this.filename; }
         }
-        private bool AzukiHighlighterFlg = true;
+        private bool azukiHighlighterFlg = true;
         public bool AzukiHighlighter
         {
             get
             {
-                return AzukiHighlighterFlg;
+                return azukiHighlighterFlg;
             }
             set
             {
-                AzukiHighlighterFlg = value;
-                this.AzukiHighLighter();
+                azukiHighlighterFlg = value;
+                this.SetAzukiHighlighter();
             }
         }
 
@@ -67,9 +67,9 @@ namespace SQLEditor
         /// Rebuilds the highlighter on every call, so toggling AzukiHighlighter takes effect at
         /// once. When the flag is off, setting Highlighter to null removes all syntax colouring.
         /// </summary>
-        private void AzukiHighLighter()
+        private void SetAzukiHighlighter()
         {
-            if (AzukiHighlighterFlg)
+            if (azukiHighlighterFlg)
             {
                 // モードインスタンスを作る
                 KeywordHighlighter h = new KeywordHighlighter();
@@ -115,15 +115,15 @@ namespace SQLEditor
                 h.AddLineHighlight("--", CharClass.Comment);                                // --
 
                 // keyword 1/2 の色を変更
-                Color tmp, color;
+                Color foreColor, backColor;
                 // Only the background out-value is kept, so the keyword, keyword2 and macro
                 // classes change their foreground to blue and keep their existing background.
-                azukiControl1.ColorScheme.GetColor(CharClass.Keyword, out tmp, out color);
-                azukiControl1.ColorScheme.SetColor(CharClass.Keyword, Color.Blue, color);
-                azukiControl1.ColorScheme.SetColor(CharClass.Keyword2, Color.Blue, color);
+                azukiControl1.ColorScheme.GetColor(CharClass.Keyword, out foreColor, out backColor);
+                azukiControl1.ColorScheme.SetColor(CharClass.Keyword, Color.Blue, backColor);
+                azukiControl1.ColorScheme.SetColor(CharClass.Keyword2, Color.Blue, backColor);
 
                 // マクロの色を変更
-                azukiControl1.ColorScheme.SetColor(CharClass.Macro, Color.Blue, color);
+                azukiControl1.ColorScheme.SetColor(CharClass.Macro, Color.Blue, backColor);
 
                 // AzukiControl にモードを設定
                 azukiControl1.Highlighter = h;
@@ -186,9 +186,9 @@ namespace SQLEditor
                     // The ban setting is used as a case-insensitive regular expression, not a
                     // literal string. An invalid pattern throws here, and an empty pattern matches
                     // every statement, so every statement is refused.
-                    Regex _objNg = new Regex(banString, RegexOptions.IgnoreCase);
-                    Match _objM = _objNg.Match(sql);
-                    if(_objM.Success == false) // 禁止文字列が含まれていない場合 
+                    Regex banRegex = new Regex(banString, RegexOptions.IgnoreCase);
+                    Match banMatch = banRegex.Match(sql);
+                    if(banMatch.Success == false) // 禁止文字列が含まれていない場合 
                     { 
                         // The DSN folder and the data access object are built again for each
                         // statement, so settings changed in between take effect on the next
@@ -231,7 +231,7 @@ namespace SQLEditor
         }
         private void Form1_Load(object sender, EventArgs e)
         {
-            AzukiHighLighter();
+            SetAzukiHighlighter();
             SetAzukiLooks();
         }
 
@@ -239,7 +239,7 @@ namespace SQLEditor
         /// Keys without a shortcut fall through untouched. Only Ctrl+Enter suppresses the key,
         /// which keeps the editor from inserting a newline.
         /// </summary>
-        private void textBox1_KeyDown(object sender, KeyEventArgs e)
+        private void azukiControl1_KeyDown(object sender, KeyEventArgs e)
         {
             // ctrl + enterでSQLコマンド実行
             if (e.KeyCode == Keys.Return
@@ -277,7 +277,7 @@ namespace SQLEditor
                 && (e.Modifiers & Keys.Control) == Keys.Control
                 && (e.Modifiers & Keys.Shift) == Keys.Shift)
             {
-                EraceNewLine();
+                EraseNewLine();
             }
             // インデント調整
             else if (e.KeyCode == Keys.Q
@@ -295,7 +295,7 @@ namespace SQLEditor
         /// Works on the selection, or on the whole document when nothing is selected. Every CRLF,
         /// CR and LF becomes one space.
         /// </summary>
-        public void EraceNewLine()
+        public void EraseNewLine()
         {
             string selectText = string.Empty;
             int anchorPos = 0;
@@ -325,7 +325,7 @@ namespace SQLEditor
         public void IndentSQL()
         {
             string allSql = string.Empty;
-            string formatedSql = string.Empty;
+            string formattedSql = string.Empty;
             int anchorPos = 0;
             int caretPos = 0;
             
@@ -341,14 +341,14 @@ namespace SQLEditor
             rule.CommaEndOfLineType = CommaEndOfLineType.None;
             rule.IndentString = "  ";
             SqlFormatter formatter = new SqlFormatter(rule);
-            formatedSql = formatter.Format(allSql);
+            formattedSql = formatter.Format(allSql);
 
 
-            azukiControl1.Document.Replace(formatedSql, anchorPos,caretPos);
+            azukiControl1.Document.Replace(formattedSql, anchorPos,caretPos);
 
         }
 
-        private void tabCLoseToolStripMenuItem_Click(object sender, EventArgs e)
+        private void このタブを閉じるToolStripMenuItem_Click(object sender, EventArgs e)
         {
             this.Close();
         }
@@ -451,7 +451,7 @@ namespace SQLEditor
         /// A count of 1 is treated as the last result tab, so this appears to be meant for calls
         /// made while that tab is still closing.
         /// </summary>
-        public void CheckSplitcontainer()
+        public void CheckSplitContainer()
         {
             int contents = dockPanel2.Contents.Count;
             if (contents == 1)
@@ -533,7 +533,6 @@ namespace SQLEditor
         {
             SettingsManager sm = new SettingsManager(mainWindow, logger);
 
-            SaveFileDialog saveFileDialog1 = this.saveFileDialog1;
             this.saveFileDialog1.Title = "SQLの保存";
             this.saveFileDialog1.InitialDirectory = sm.SqlFolder;
             this.saveFileDialog1.FileName = this.filename;
@@ -725,24 +724,24 @@ namespace SQLEditor
             mainWindow.ShowTableList();
         }
 
-        private void toolStripMenuItem4_Click(object sender, EventArgs e)
+        private void 改行を除去ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            EraceNewLine();
+            EraseNewLine();
         }
 
-        private void toolStripMenuItem5_Click(object sender, EventArgs e)
+        private void コピーToolStripMenuItem_Click(object sender, EventArgs e)
         {
             if (azukiControl1.CanCopy)
                 azukiControl1.Copy();
         }
 
-        private void toolStripMenuItem6_Click(object sender, EventArgs e)
+        private void 切り取りToolStripMenuItem_Click(object sender, EventArgs e)
         {
             if (azukiControl1.CanCut)
                 azukiControl1.Cut();
         }
 
-        private void toolStripMenuItem7_Click(object sender, EventArgs e)
+        private void 貼り付けToolStripMenuItem_Click(object sender, EventArgs e)
         {
             if (azukiControl1.CanPaste)
                 azukiControl1.Paste();
@@ -758,15 +757,15 @@ namespace SQLEditor
             azukiControl1.Document.GetSelection(out anchorPos, out caretPos);
             if (anchorPos == caretPos)
             {
-                this.toolStripMenuItem5.Enabled = false;
-                this.toolStripMenuItem6.Enabled = false;
-                this.toolStripMenuItem7.Enabled = this.azukiControl1.CanPaste;
+                this.コピーToolStripMenuItem.Enabled = false;
+                this.切り取りToolStripMenuItem.Enabled = false;
+                this.貼り付けToolStripMenuItem.Enabled = this.azukiControl1.CanPaste;
             }
             else
             {
-                this.toolStripMenuItem5.Enabled = azukiControl1.CanCopy;
-                this.toolStripMenuItem6.Enabled = azukiControl1.CanCut;
-                this.toolStripMenuItem7.Enabled = this.azukiControl1.CanPaste;
+                this.コピーToolStripMenuItem.Enabled = azukiControl1.CanCopy;
+                this.切り取りToolStripMenuItem.Enabled = azukiControl1.CanCut;
+                this.貼り付けToolStripMenuItem.Enabled = this.azukiControl1.CanPaste;
             }
         }
     }

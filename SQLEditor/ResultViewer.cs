@@ -87,7 +87,7 @@ namespace SQLEditor
 		
 		void ResultViewer_FormClosing(object sender, System.Windows.Forms.FormClosingEventArgs e)
 		{
-			parent.CheckSplitcontainer();
+			parent.CheckSplitContainer();
 		}
 		
 		void excel出力ToolStripMenuItem_Click(object sender, System.EventArgs e)

@@ -80,10 +80,10 @@ namespace Tests
             ws.Main.CreateNewDocument();
             Azuki(ws.Editor(0)).Text = "select 1";
             Answer("No");
-            Click(ws.Editor(0), "toolStripMenuItem1");
+            Click(ws.Editor(0), "このタブを閉じるToolStripMenuItem");
             Assert.Equal("*新規SQL1", ws.Editor(0).TabText);
             Answer("Yes");
-            Click(ws.Editor(0), "toolStripMenuItem1");
+            Click(ws.Editor(0), "このタブを閉じるToolStripMenuItem");
             Assert.Empty(ws.Documents(ws.Main));
         }
 
@@ -233,18 +233,18 @@ namespace Tests
             Azuki(editor).Text = "select 1";
             Azuki(editor).Document.SetSelection(8, 8);
             Call(editor, "contextMenuStrip1_Opening", null, new System.ComponentModel.CancelEventArgs());
-            Assert.False(Get<ToolStripMenuItem>(editor, "toolStripMenuItem5").Enabled);
-            Assert.False(Get<ToolStripMenuItem>(editor, "toolStripMenuItem6").Enabled);
+            Assert.False(Get<ToolStripMenuItem>(editor, "コピーToolStripMenuItem").Enabled);
+            Assert.False(Get<ToolStripMenuItem>(editor, "切り取りToolStripMenuItem").Enabled);
 
             Azuki(editor).Document.SetSelection(0, 7);
             Call(editor, "contextMenuStrip1_Opening", null, new System.ComponentModel.CancelEventArgs());
-            Assert.True(Get<ToolStripMenuItem>(editor, "toolStripMenuItem5").Enabled);
-            Assert.True(Get<ToolStripMenuItem>(editor, "toolStripMenuItem6").Enabled);
-            Click(editor, "toolStripMenuItem6");
+            Assert.True(Get<ToolStripMenuItem>(editor, "コピーToolStripMenuItem").Enabled);
+            Assert.True(Get<ToolStripMenuItem>(editor, "切り取りToolStripMenuItem").Enabled);
+            Click(editor, "切り取りToolStripMenuItem");
             Assert.Equal("1", Azuki(editor).Text);
             Call(editor, "contextMenuStrip1_Opening", null, new System.ComponentModel.CancelEventArgs());
-            Assert.True(Get<ToolStripMenuItem>(editor, "toolStripMenuItem7").Enabled);
-            Click(editor, "toolStripMenuItem7");
+            Assert.True(Get<ToolStripMenuItem>(editor, "貼り付けToolStripMenuItem").Enabled);
+            Click(editor, "貼り付けToolStripMenuItem");
             Assert.Equal("select 1", Azuki(editor).Text);
         }
 
@@ -256,9 +256,9 @@ namespace Tests
             {
                 ws.Main.CreateNewDocument();
             }
-            Click(ws.Editor(1), "toolStripMenuItem3");
+            Click(ws.Editor(1), "このタブ以外を全て閉じるToolStripMenuItem");
             Assert.Equal(new[] { "新規SQL2" }, ws.Documents(ws.Main).Select(d => d.TabText));
-            Click(ws.Editor(0), "toolStripMenuItem2");
+            Click(ws.Editor(0), "タブを全て閉じるToolStripMenuItem");
             Assert.Empty(ws.Documents(ws.Main));
         }
 

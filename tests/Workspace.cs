@@ -73,7 +73,7 @@ namespace Tests
 
         public static void Press(Form1 editor, Keys keys)
         {
-            Call(editor, "textBox1_KeyDown", editor, new KeyEventArgs(keys));
+            Call(editor, "azukiControl1_KeyDown", editor, new KeyEventArgs(keys));
         }
 
         /// <summary>

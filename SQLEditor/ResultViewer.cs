@@ -55,7 +55,7 @@ namespace SQLEditor
 			this.sqltitle = sqltitle.Replace(".sql","");
 			this.sql = sql;
 			this.hasExcel = hasExcel;
-			// Without Excel installed the menu item is hidden, so OutPutExcel is only reached when
+			// Without Excel installed the menu item is hidden, so OutputExcel is only reached when
 			// hasExcel was true.
 			if (!this.hasExcel)
 			{
@@ -66,7 +66,7 @@ namespace SQLEditor
 		/// <summary>
 		/// Logs cell conversion errors instead of letting the grid show its default error dialog.
 		/// </summary>
-		void DataGridView1_DataError(object sender, System.Windows.Forms.DataGridViewDataErrorEventArgs e)
+		void dataGridView1_DataError(object sender, System.Windows.Forms.DataGridViewDataErrorEventArgs e)
 		{
 			if (e.Exception != null)
 			{
@@ -92,7 +92,7 @@ namespace SQLEditor
 		
 		void excel出力ToolStripMenuItem_Click(object sender, System.EventArgs e)
 		{
-			OutPutExcel();
+			OutputExcel();
 		}
 		
 		void sQLを表示ToolStripMenuItem_Click(object sender, System.EventArgs e)
@@ -105,7 +105,7 @@ namespace SQLEditor
 		/// Builds header and cell text into 2D string arrays and assigns each block in one Value2
 		/// call, far fewer COM round trips than writing cell by cell.
 		/// </summary>
-		private void OutPutExcel()
+		private void OutputExcel()
 		{
 			Microsoft.Office.Interop.Excel.Application objApp = null;  
 			Microsoft.Office.Interop.Excel.Workbook objBook = null;     
@@ -167,9 +167,7 @@ namespace SQLEditor
 				{
 					objApp.Quit();
 				}
-				string msg = "Error: ";
-				msg += ex.Message;
-				logger.Write(msg);
+				logger.Write("Error: " + ex.Message);
 			}
 		}
 
@@ -192,16 +190,15 @@ namespace SQLEditor
                 {
                 	defaultFileName = defaultFileName.Replace(c.ToString(),"");
                 }
-				SaveFileDialog sFileDlg = saveFileDialog1;
 				saveFileDialog1.Title = "CSVの保存";
 				saveFileDialog1.InitialDirectory = s.OutPutFolder;
 				// Suggested name is title, underscore, tab text, e.g. "sales" and "Result1" give
 				// "sales_Result1".
 				saveFileDialog1.FileName = defaultFileName + "_" + this.Text;
 				saveFileDialog1.Filter = "CSV ファイル|*.csv";
-				if(sFileDlg.ShowDialog()==DialogResult.OK)
+				if(saveFileDialog1.ShowDialog()==DialogResult.OK)
 				{
-					System.IO.Stream stream = sFileDlg.OpenFile();
+					System.IO.Stream stream = saveFileDialog1.OpenFile();
 					if(stream!=null)
 					{
 						System.IO.StreamWriter writer = new System.IO.StreamWriter(stream,System.Text.Encoding.GetEncoding("Shift_JIS"));
@@ -249,7 +246,7 @@ namespace SQLEditor
 						// the file can be lost.
 						writer.Close();
 						stream.Close();
-						logger.Write("「" + Path.GetFileName(sFileDlg.FileName) + "」を保存しました。") ;
+						logger.Write("「" + Path.GetFileName(saveFileDialog1.FileName) + "」を保存しました。") ;
 					}
 				}
 				// The designer dialog is disposed after each use, and the same field is used again
@@ -258,9 +255,7 @@ namespace SQLEditor
 			}
 			catch (Exception ex)
 			{
-				string msg = "Error: ";
-				msg += ex.Message;
-				logger.Write(msg);
+				logger.Write("Error: " + ex.Message);
 			}
 		}
 		
@@ -362,7 +357,7 @@ namespace SQLEditor
 			this.dataGridView1.Size = new System.Drawing.Size(284, 262);
 			this.dataGridView1.TabIndex = 0;
 			this.dataGridView1.CellPainting += new System.Windows.Forms.DataGridViewCellPaintingEventHandler(this.dataGridView1_CellPainting);
-			this.dataGridView1.DataError += new System.Windows.Forms.DataGridViewDataErrorEventHandler(this.DataGridView1_DataError);
+			this.dataGridView1.DataError += new System.Windows.Forms.DataGridViewDataErrorEventHandler(this.dataGridView1_DataError);
 			// 
 			// contextMenuStrip1
 			// 

@@ -195,7 +195,6 @@ namespace SQLEditor
         private System.Windows.Forms.ToolStripMenuItem このタブを閉じるToolStripMenuItem;
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator1;
         private System.Windows.Forms.ToolStripMenuItem excel出力ToolStripMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem1;
         private System.Windows.Forms.ToolStripMenuItem cSV出力ToolStripMenuItem;
         private System.Windows.Forms.SaveFileDialog saveFileDialog1;
         private System.Windows.Forms.ToolStripMenuItem sELECT文を生成ToolStripMenuItem;

@@ -74,8 +74,7 @@ namespace SQLEditor
         private void InitDataGrid()
         {
             DA da = new DA(dsn);
-            System.Data.DataTable dtTmp = da.getTable(tablename);
-            dt = dtTmp;
+            dt = da.getTable(tablename);
             // The grid is bound through a DataView, so the text filter can change RowFilter
             // without reloading the table.
             dv = new System.Data.DataView(dt);
@@ -100,13 +99,13 @@ namespace SQLEditor
         // メニューのExcel出力クリック
         private void excel出力ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            OutPutExcel();
+            OutputExcel();
         }
 
         //--------------------------------
         //メニューのExcel出力クリック
         //--------------------------------
-        private void OutPutExcel()
+        private void OutputExcel()
         {
             Microsoft.Office.Interop.Excel.Application ap = null;
             Workbook wb = null;
@@ -181,9 +180,7 @@ namespace SQLEditor
                 {
                     ap.Quit();
                 }
-                String msg = "Error: ";
-                msg += ex.Message;
-                this.logger.Write(msg);
+                this.logger.Write("Error: " + ex.Message);
             }
         }
 
@@ -203,7 +200,6 @@ namespace SQLEditor
             try
             {
                 SettingsManager settings = new SettingsManager(mainWindow, logger);
-                SaveFileDialog dialog = saveFileDialog1;
                 this.saveFileDialog1.Title = "CSVの保存";
                 this.saveFileDialog1.InitialDirectory = settings.OutPutFolder;
                 // The window title is offered as the default file name.
@@ -211,10 +207,10 @@ namespace SQLEditor
                 this.saveFileDialog1.Filter = "CSV ファイル|*.csv";
 
                 // ダイアログを表示
-                if (dialog.ShowDialog() == DialogResult.OK)
+                if (this.saveFileDialog1.ShowDialog() == DialogResult.OK)
                 {
                     // Streamを使って書き込み
-                    System.IO.Stream st = dialog.OpenFile();
+                    System.IO.Stream st = this.saveFileDialog1.OpenFile();
                     if (st != null)
                     {
                         // The file is written in Shift_JIS, so characters that this encoding
@@ -268,7 +264,7 @@ namespace SQLEditor
                         st.Close();
                         // A success message is logged only when a stream was opened and fully
                         // written.
-                        this.logger.Write("「" + Path.GetFileName(dialog.FileName) + "」を保存しました。");
+                        this.logger.Write("「" + Path.GetFileName(this.saveFileDialog1.FileName) + "」を保存しました。");
 
                     }
                 }
@@ -277,9 +273,7 @@ namespace SQLEditor
             }
             catch (Exception ex)
             {
-                String msg = "Error: ";
-                msg += ex.Message;
-                this.logger.Write(msg);
+                this.logger.Write("Error: " + ex.Message);
             }
         }
 
@@ -401,7 +395,7 @@ namespace SQLEditor
             if (dataGridView1.RowCount > 0 && dataGridView1.ColumnCount >= 2)
             {
                 System.Collections.ArrayList processedIndexList = new System.Collections.ArrayList();
-                System.Collections.ArrayList columList = new System.Collections.ArrayList();
+                System.Collections.ArrayList columnList = new System.Collections.ArrayList();
 
                 string OWNER = dataGridView1[1, 0].Value.ToString().Trim();
                 string TABLE_NAME = dataGridView1[2, 0].Value.ToString().Trim();
@@ -443,13 +437,13 @@ namespace SQLEditor
                         // list the same columns, in the same order, as placeholders.
                         string[] arr = new string[2] { dataGridView1["COLUMN_NAME", selectedCell.RowIndex].Value.ToString(), comment };
  
-                        columList.Add(arr);
+                        columnList.Add(arr);
                     }
                 }
                 sqlTxt += ")\r\nVALUES\r\n";
                 sqlTxt += "(\r\n";
                 colcount = 0;
-                foreach (string[] arr in columList){
+                foreach (string[] arr in columnList){
                     if (colcount++ == 0)
                     {
                         sqlTxt += "   /* " + arr[0] + " */" + arr[1] + "\r\n";
@@ -478,7 +472,7 @@ namespace SQLEditor
             if (dataGridView1.RowCount > 0 && dataGridView1.ColumnCount >= 2)
             {
                 System.Collections.ArrayList processedIndexList = new System.Collections.ArrayList();
-                System.Collections.ArrayList columList = new System.Collections.ArrayList();
+                System.Collections.ArrayList columnList = new System.Collections.ArrayList();
 
                 string OWNER = dataGridView1[1, 0].Value.ToString().Trim();
                 string TABLE_NAME = dataGridView1[2, 0].Value.ToString().Trim();
@@ -521,12 +515,12 @@ namespace SQLEditor
                         }
                         string[] arr = new string[2] { dataGridView1["COLUMN_NAME", selectedCell.RowIndex].Value.ToString(), comment };
 
-                        columList.Add(arr);
+                        columnList.Add(arr);
                     }
                 }
                 sqlTxt += "WHERE \r\n";
                 colcount = 0;
-                foreach (string[] arr in columList)
+                foreach (string[] arr in columnList)
                 {
                     if (colcount++ == 0)
                     {

@@ -108,7 +108,7 @@ namespace SQLEditor
 					StringBuilder name = new StringBuilder(256);
 					short type, digits, nullable;
 					IntPtr size;
-					Check(SQLDescribeColW(stmt, col, name, 256, out length, out type, out size, out digits, out nullable), SQL_HANDLE_STMT, stmt);
+					Check(SQLDescribeColW(stmt, col, name, (short)name.Capacity, out length, out type, out size, out digits, out nullable), SQL_HANDLE_STMT, stmt);
 					table.Columns.Add(name.ToString());
 				}
 

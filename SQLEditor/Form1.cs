@@ -468,9 +468,7 @@ namespace SQLEditor
             int contents = dockPanel2.Contents.Count;
             for (int i = 0; i < contents; i++)
             {
-                IDockContent c = dockPanel2.Contents[0];
-                DockContent d = (DockContent)c;
-                d.Close();
+                ((DockContent)dockPanel2.Contents[0]).Close();
             }
         }
 
